@@ -1,4 +1,4 @@
-// The Unity player's part: builds src/'s scenes and runs a frame per input line.
+// The Unity player's part: builds src/'s scenes, runs a frame per line.
 using System;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for Unity's scene manager, with the host's part: the scene list and the frame step.
+// Stands in for Unity's scene manager, with the player's scene list and frame step.
 using System;
 
 namespace UnityEngine.SceneManagement;
@@ -36,7 +36,7 @@ public static class SceneManager {
         (Application.loadedLevel, next) = (index, -1);
         foreach (var g in objects) if (!g.keep) Object.Destroy(g);
         Add(scenes[index].build());
-        sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
+        sceneLoaded?.Invoke(GetActiveScene(), default);
     }
 
     internal static void Add(GameObject[] added) {

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: only what src/ calls; it draws and plays nothing.
+// Stands in for the Unity engine: only what src/ calls.
 global using System.Collections;
 global using System.Collections.Generic;
 global using System.Linq;

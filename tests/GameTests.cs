@@ -18,8 +18,8 @@ public class GameTests {
     [InlineData("Escape", 0, "^mainMenu")]
     [InlineData("", 0, "Camera 0.18,0.06")]
     [InlineData("H", 50, "Camera 3,1")]
-    [InlineData("Hit", 0, "Manager 0,0; Camera .* Burst 3,1 x0.9$")]
-    [InlineData("Hit", 9, "FadeIn 0,0$")]
+    [InlineData("Hit", 0, "Manager 0,0; Camera .* Burst 3,1$")]
+    [InlineData("Hit", 18, "FadeIn 0,0$")]
     [InlineData("Left", 0, "MoveHint 0,0 a0.9; ShakeHint 0,0 a1;")]
     [InlineData("H", 0, "Camera (?!0.18,0.06).* MoveHint 0,0 a1; ShakeHint 0,0 a0.9")]
     [InlineData("", 28, "MoveHint 0,0 a1; ShakeHint 0,0 a1;")]
@@ -65,6 +65,6 @@ public class GameTests {
     [Fact]
     public void SoundStartsMutedWhenSfxIsOff() {
         Manager_Game.inst.sfxEnabled = false;
-        Assert.EndsWith("x0.9 muted", Run("", "Play", "Hit"));
+        Assert.EndsWith("3,1 muted", Run("", "Play", "Hit"));
     }
 }
