@@ -57,11 +57,11 @@ public class Controller_Camera : MonoBehaviour {
     }
 
     void SmoothMove(Vector2 _point) {
-        float point = Mathf.SmoothDamp(transform.position.x, _point.x, ref velocity.x, smoothTimeX);
+        float posX = Mathf.SmoothDamp(transform.position.x, _point.x, ref velocity.x, smoothTimeX);
         float posY = Mathf.SmoothDamp(transform.position.y, _point.y, ref velocity.y, smoothTimeY);
 
         transform.position = new Vector3(
-            point,
+            posX,
             posY,
             transform.position.z);
     }
