@@ -8,7 +8,7 @@ public class UI_FadeAfter : MonoBehaviour {
     [SerializeField] bool hKey;
     [SerializeField]
     float seconds = 3f;
-    Text img;
+    Text text;
     float alpha;
 
     [SerializeField]
@@ -23,7 +23,7 @@ public class UI_FadeAfter : MonoBehaviour {
         fade = true;
     }
     void Awake() {
-        img = GetComponentInChildren<Text>();
+        text = GetComponentInChildren<Text>();
         alpha = 1.0f;
         UIFade();
     }
@@ -42,7 +42,7 @@ public class UI_FadeAfter : MonoBehaviour {
         // Decrement alpha
         if (alpha > 0f) {
             alpha -= Time.deltaTime * multiplier;
-            img.color = new Color(img.color.r, img.color.g, img.color.b, alpha);
+            text.color = new Color(text.color.r, text.color.g, text.color.b, alpha);
         }
 
         if (alpha <= 0f) {
